@@ -81,8 +81,22 @@ public class hit_effect : MonoBehaviour {
         transform.localPosition = new Vector3(1f, -0.9f, 0);
       }
     }
+
+    if (particleOn) {
+      particleTime += Time.deltaTime;
+      if (particleTime > 0.2f) {
+        hitParticles.SetActive(false);
+        particleOn = false;
+      }
+    }
   }
 
   void OnCollisionEnter2D(Collision2D col) {
+    if (col.gameObject.tag == "Enemy") {
+      hitParticles.SetActive(true);
+      particleOn = true;
+      particleTime = 0;
+      playerEffect_audio.GetComponent<playerEffect_audio_script>().hit();
+    }
   }
 }

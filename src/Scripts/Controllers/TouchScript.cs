@@ -90,6 +90,7 @@ public class TouchScript : MonoBehaviour {
 			
 			// Find where the touch is in the game world
 			touchToWorldLoc = cam.GetComponent<Camera> ().ScreenToWorldPoint (new Vector3 (touchPos.x, touchPos.y, touchDistance));
+			findClosestObject(t.position, t.phase != TouchPhase.Ended);
 
 			
 			if( Vector2.Distance(t.position, leftLoc) < Screen.width/10){

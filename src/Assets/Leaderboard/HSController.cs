@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HSController : MonoBehaviour {
+
+	public string highscoreURL;
+}
