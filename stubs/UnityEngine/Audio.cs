@@ -4,26 +4,17 @@ namespace UnityEngine
 	public class AudioClip : Object
 	{
 		float m_Length;
-		int m_Samples;
-		int m_Channels;
-		int m_Frequency;
 
 		AudioClip()
 		{
 		}
 
 		public float length { get { return m_Length; } }
-		public int samples { get { return m_Samples; } }
-		public int channels { get { return m_Channels; } }
-		public int frequency { get { return m_Frequency; } }
 
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
 		{
 			AudioClip clip = new AudioClip();
 			clip.name = name;
-			clip.m_Samples = lengthSamples;
-			clip.m_Channels = channels;
-			clip.m_Frequency = frequency;
 			clip.m_Length = (float)lengthSamples / frequency;
 			return clip;
 		}

@@ -16,7 +16,6 @@ namespace UnityEngine
 		}
 
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-		public static Vector2 one { get { return new Vector2(1f, 1f); } }
 
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 		public float sqrMagnitude { get { return x * x + y * y; } }
@@ -87,13 +86,6 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 			this.z = z;
-		}
-
-		public Vector3(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = 0f;
 		}
 
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
@@ -217,10 +209,6 @@ namespace UnityEngine
 				}
 				return new Vector3(Degrees360(ex), Degrees360(ey), Degrees360(ez));
 			}
-			set
-			{
-				this = Euler(value);
-			}
 		}
 
 		static float Degrees360(double radians)
@@ -260,31 +248,6 @@ namespace UnityEngine
 				(1f - (yy + zz)) * v.x + (xy - wz) * v.y + (xz + wy) * v.z,
 				(xy + wz) * v.x + (1f - (xx + zz)) * v.y + (yz - wx) * v.z,
 				(xz - wy) * v.x + (yz + wx) * v.y + (1f - (xx + yy)) * v.z);
-		}
-
-		public static bool operator ==(Quaternion a, Quaternion b)
-		{
-			return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w > 0.999999f;
-		}
-
-		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
-
-		public override bool Equals(object other)
-		{
-			if (!(other is Quaternion))
-				return false;
-			Quaternion q = (Quaternion)other;
-			return x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
-		}
-
-		public override int GetHashCode()
-		{
-			return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1);
-		}
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
 		}
 	}
 
@@ -343,7 +306,6 @@ namespace UnityEngine
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static int Abs(int value) { return Math.Abs(value); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }

@@ -109,7 +109,6 @@ namespace UnityEngine
 	{
 		Texture2D m_Texture;
 		Rect m_Rect;
-		Vector2 m_Pivot;
 
 		Sprite()
 		{
@@ -125,7 +124,6 @@ namespace UnityEngine
 			Sprite sprite = new Sprite();
 			sprite.m_Texture = texture;
 			sprite.m_Rect = rect;
-			sprite.m_Pivot = pivot;
 			sprite.name = texture.name;
 			return sprite;
 		}
