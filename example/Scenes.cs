@@ -216,7 +216,6 @@ public static class Scenes {
 		r.levels = Obj("HorizontalLevelGenerator", null, 0, GroundY, "HorizontalLevelGenerator");
 		HorizontalLevelGenerator levels = Add<HorizontalLevelGenerator>(r.levels);
 		levels.levelSections = new GameObject[] { SectionA(), SectionB() };
-		levels.sectionLength = 40;
 		return r;
 	}
 

@@ -5,7 +5,6 @@ public class HorizontalLevelGenerator : MonoBehaviour {
 
 	public int currentFloor;
 	public GameObject[] levelSections;
-	public float sectionLength = 40f;
 
 	private playerHealth playerHealth_cache;
 	private int floorSet;
