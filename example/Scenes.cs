@@ -208,7 +208,7 @@ public static class Scenes {
 
 		r.projectile = Obj("projectile", null, x, GroundY, "Projectile");
 		Body(r.projectile, true);
-		Box(r.projectile, .6f, .6f, 0, 2).enabled = false;
+		Box(r.projectile, .6f, .6f, 0, .8f).enabled = false;
 		Sr(r.projectile, "projectile", 12);
 		Add<ProjectileScript>(r.projectile);
 
@@ -528,7 +528,7 @@ public static class Scenes {
 	// A zombie_KG_upright zombie (it infects the player), with its limbs to fly apart when it dies.
 	public static GameObject ZombieUpright(float x, float y = GroundY, GameObject parent = null) {
 		GameObject z = Obj("Zombie_upright", parent, x, y, "Enemy");
-		Body(z, false, 3, 1);
+		Body(z, false, 1, 1);
 		Box(z, 1.2f, 3, 0, 1.5f);
 		Add<PolygonCollider2D>(z);
 		zombie_KG_upright zombie = Art.Fill(Add<zombie_KG_upright>(z), "zombie_");
@@ -552,7 +552,7 @@ public static class Scenes {
 	// A crawling Zombie_KG_ground zombie (low: the thrown coins fly over it, the pencil does not).
 	public static GameObject ZombieGround(float x, float y = GroundY, GameObject parent = null) {
 		GameObject z = Obj("Zombie_ground", parent, x, y, "Enemy");
-		Body(z, false, 3, 1);
+		Body(z, false, 1, 1);
 		Box(z, 2, 1.2f, 0, .6f);
 		Add<PolygonCollider2D>(z);
 		Zombie_KG_ground zombie = Art.Fill(Add<Zombie_KG_ground>(z), "crawler_");
@@ -589,7 +589,7 @@ public static class Scenes {
 	// A zombieScript zombie (name "Zombie"): only the projectile hurts it, ten hits.
 	public static GameObject ZombieWalker(float x, float y = GroundY, GameObject parent = null) {
 		GameObject z = Obj("Zombie", parent, x, y, "Enemy");
-		Body(z, true, 3, 1);
+		Body(z, true, 1, 1);
 		Box(z, 1.2f, 3, 0, 1.5f);
 		zombieScript zombie = Add<zombieScript>(z);
 		zombie.walkingSpeed = .04f;
@@ -610,7 +610,7 @@ public static class Scenes {
 	// A zombie_Staff zombie (name "Zombie_staff"); its collider is a polygon, a unit box about its pivot.
 	public static GameObject ZombieStaff(float x, float y = GroundY, GameObject parent = null) {
 		GameObject z = Obj("Zombie_staff", parent, x, y + .5f, "Enemy");
-		Body(z, true, 3, 1);
+		Body(z, true, 1, 1);
 		Add<PolygonCollider2D>(z);
 		zombie_Staff zombie = Add<zombie_Staff>(z);
 		zombie.walkingSpeed = .03f;
@@ -631,7 +631,7 @@ public static class Scenes {
 	// The book enemy (Enemy_Health_Hit, Enemy_Walking) and its paper ball, thrown when the player comes within 10.
 	public static GameObject Book(float x, float y = GroundY, GameObject parent = null) {
 		GameObject book = Obj("Enemy_Book", parent, x, y, "Enemy");
-		Body(book, false, 3);
+		Body(book, false);
 		Box(book, 1.2f, 1.5f, 0, .75f);
 		Sr(book, "book", 4);
 		GameObject anim = Obj("bookAnim", book, 0, .75f);
@@ -659,7 +659,7 @@ public static class Scenes {
 	// The silver fish: runs at the player from 10 away; the pencil or the projectile kills it.
 	public static GameObject SilverFish(float x, float y = GroundY, GameObject parent = null) {
 		GameObject fish = Obj("SilverFish", parent, x, y, "Enemy");
-		Body(fish, false, 3);
+		Body(fish, false);
 		Box(fish, 1, .5f, 0, .25f);
 		silverFish script = Add<silverFish>(fish);
 		script.walkingSpeed = .08f;
