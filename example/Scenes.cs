@@ -445,7 +445,7 @@ public static class Scenes {
 		for (int i = 0; i < 3; i++) {
 			GameObject tree = Obj("tree", null, x + 10 + 30 * i, GroundY + 4);
 			Sr(tree, "tree", -22);
-			Add<parallexScript_test>(tree);
+			Add<parallexScript_test>(tree).layerParallexFactor = .61f;
 			Art.Fill(Add<tree_KG_script>(tree), "");
 		}
 		GameObject treeRow = Obj("treeRow", null, x - 20, GroundY + 5);

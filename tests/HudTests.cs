@@ -41,9 +41,10 @@ public class HudTests {
 	}
 
 	[Theory]
-	[InlineData(0, "New High Score!", 1)]
-	[InlineData(5, "player's score", 5)]
-	public void Death_saves_the_records_and_says_whether_they_were_beaten(int savedKills, string says, int kills) {
+	[InlineData(0, 0, "New High Score!", 1)]
+	[InlineData(5, 0, "player's score", 5)]
+	[InlineData(1, 2, "New High Score!", 1)]
+	public void Death_saves_the_records_and_says_whether_they_were_beaten(int savedKills, float run, string says, int kills) {
 		Play.Fresh();
 		PlayerPrefs.SetString("version", "0.7.3");
 		PlayerPrefs.SetInt("killScore", savedKills);
@@ -52,8 +53,9 @@ public class HudTests {
 			Scenes.ZombieUpright(-3);
 		});
 		scoreInfoText hud = rig.hud.GetComponent<scoreInfoText>();
+		rig.player.transform.position += new Vector3(run, 0, 0);
 		Host.PressKey("z");
-		Host.Frame(60);
+		Host.Frame(90);
 		Assert.True(rig.player.GetComponent<playerHealth>().dead);
 		Assert.Equal(says, Text(hud.recordText2));
 		Assert.Equal(kills, PlayerPrefs.GetInt("killScore"));

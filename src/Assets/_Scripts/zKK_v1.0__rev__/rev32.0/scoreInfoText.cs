@@ -135,7 +135,7 @@ public class scoreInfoText : MonoBehaviour {
 				if(killScore > PlayerPrefs.GetInt("killScore")){
 					PlayerPrefs.SetInt("killScore", killScore);
 				}
-				else{
+				else if(score <= recordScore){
 					recordText2_cache.text = PlayerPrefs.GetString("name") + "'s score";
 				}
 
