@@ -3,17 +3,6 @@ using UnityEngine;
 using Xunit;
 
 public class AttackTests {
-	static Rig Build(System.Action more = null) {
-		Rig rig = null;
-		Host.Build(() => {
-			rig = Scenes.Core(0);
-			if (more != null)
-				more();
-		});
-		Host.Frame();
-		return rig;
-	}
-
 	static List<GameObject> Coins() {
 		List<GameObject> coins = new List<GameObject>();
 		foreach (GameObject melee in GameObject.FindGameObjectsWithTag("Melee"))
@@ -30,7 +19,7 @@ public class AttackTests {
 	public void Z_throws_a_coin_ahead_that_kills_a_zombie_and_the_hud_counts_it() {
 		Play.Fresh();
 		GameObject zombie = null;
-		Rig rig = Build(() => zombie = Scenes.ZombieUpright(7));
+		Rig rig = Play.Core(() => zombie = Scenes.ZombieUpright(7));
 		Host.PressKey("z");
 		Host.Frame(2);
 		GameObject coin = Assert.Single(Coins());
@@ -45,7 +34,7 @@ public class AttackTests {
 	[Fact]
 	public void Attack_boost_throws_three_coins() {
 		Play.Fresh();
-		Rig rig = Build();
+		Rig rig = Play.Core();
 		rig.anim.GetComponent<CharacterMove>().attackBoost = true;
 		Host.PressKey("z");
 		Host.Frame();
@@ -56,7 +45,7 @@ public class AttackTests {
 	public void Pencil_kills_a_zombie_with_particles_and_a_hit_sound() {
 		Play.Fresh();
 		GameObject zombie = null;
-		Rig rig = Build(() => zombie = Scenes.ZombieUpright(2.5f));
+		Rig rig = Play.Core(() => zombie = Scenes.ZombieUpright(2.5f));
 		hit_effect pencil = rig.pencil.GetComponent<hit_effect>();
 		AudioSource sound = Scenes.Named("playerEffect_audio").GetComponent<AudioSource>();
 		for (int i = 0; i < 30 && !zombie.GetComponent<zombie_KG_upright>().dead; i++)
@@ -74,7 +63,7 @@ public class AttackTests {
 	[Fact]
 	public void Last_pencil_hit_wears_it_out_into_the_coin_sprite_without_a_collider() {
 		Play.Fresh();
-		Rig rig = Build(() => Scenes.ZombieUpright(2.5f));
+		Rig rig = Play.Core(() => Scenes.ZombieUpright(2.5f));
 		hit_effect pencil = rig.pencil.GetComponent<hit_effect>();
 		pencil.pencilHealth = 1;
 		Host.Frame(30);
@@ -87,7 +76,7 @@ public class AttackTests {
 	public void V_throws_the_projectile_that_hurts_a_zombie_and_comes_back() {
 		Play.Fresh();
 		GameObject zombie = null;
-		Rig rig = Build(() => zombie = Scenes.ZombieWalker(6));
+		Rig rig = Play.Core(() => zombie = Scenes.ZombieWalker(6));
 		ProjectileScript projectile = rig.projectile.GetComponent<ProjectileScript>();
 		zombieScript walker = zombie.GetComponent<zombieScript>();
 		Host.PressKey("v");
@@ -103,7 +92,7 @@ public class AttackTests {
 	[Fact]
 	public void Projectile_that_hits_nothing_comes_back_from_its_reach() {
 		Play.Fresh();
-		Rig rig = Build();
+		Rig rig = Play.Core();
 		ProjectileScript projectile = rig.projectile.GetComponent<ProjectileScript>();
 		Host.PressKey("v");
 		Host.Frame(25);

@@ -2,24 +2,14 @@ using UnityEngine;
 using Xunit;
 
 public class EnemyTests {
-	static Rig Build(System.Action more) {
-		Rig rig = null;
-		Host.Build(() => {
-			rig = Scenes.Core(0);
-			more();
-		});
-		Host.Frame(6);
-		return rig;
-	}
-
 	[Fact]
 	public void Books_face_the_player_lose_health_to_the_projectile_and_the_pencil_and_go_when_dead() {
 		Play.Fresh();
 		GameObject book = null, behind = null;
-		Rig rig = Build(() => {
+		Rig rig = Play.Core(() => {
 			book = Scenes.Book(12);
 			behind = Scenes.Book(-12);
-		});
+		}, 6);
 		Enemy_Health_Hit health = book.GetComponent<Enemy_Health_Hit>();
 		Host.PressKey("v");
 		Host.Frame(25);
@@ -39,7 +29,7 @@ public class EnemyTests {
 	[Fact]
 	public void Paper_ball_is_thrown_at_a_near_player_and_kills_it() {
 		Play.Fresh();
-		Rig rig = Build(() => Scenes.Book(9));
+		Rig rig = Play.Core(() => Scenes.Book(9), 6);
 		paperBall ball = Scenes.Named("paperBall").GetComponent<paperBall>();
 		Host.Frame(70);
 		Assert.True(ball.particleSys.activeSelf);
@@ -50,10 +40,10 @@ public class EnemyTests {
 	public void Silver_fish_runs_at_a_near_player_dies_on_the_pencil_and_goes() {
 		Play.Fresh();
 		GameObject near = null, far = null;
-		Build(() => {
+		Play.Core(() => {
 			near = Scenes.SilverFish(5);
 			far = Scenes.SilverFish(12);
-		});
+		}, 6);
 		Host.Frame(10);
 		Assert.True(near.transform.position.x < 4.5f);
 		Assert.Equal(12, far.transform.position.x, 3);

@@ -2,20 +2,10 @@ using UnityEngine;
 using Xunit;
 
 public class HealthTests {
-	static Rig Build(System.Action more) {
-		Rig rig = null;
-		Host.Build(() => {
-			rig = Scenes.Core(0);
-			more();
-		});
-		Host.Frame();
-		return rig;
-	}
-
 	[Fact]
 	public void Zombie_touch_infects_the_player_who_dies_falls_apart_and_cries_out() {
 		Play.Fresh();
-		Rig rig = Build(() => Scenes.ZombieUpright(-3));
+		Rig rig = Play.Core(() => Scenes.ZombieUpright(-3));
 		playerHealth health = rig.player.GetComponent<playerHealth>();
 		AudioSource voice = Play.Tagged("PlayerMouth_Audio").GetComponent<AudioSource>();
 		for (int i = 0; i < 60 && !health.infected; i++)
@@ -34,7 +24,7 @@ public class HealthTests {
 	public void Heart_cures_an_infected_player() {
 		Play.Fresh();
 		GameObject heart = null;
-		Rig rig = Build(() => {
+		Rig rig = Play.Core(() => {
 			Scenes.ZombieUpright(-3);
 			heart = Scenes.Item("Heart", 0, 30);
 		});
@@ -51,7 +41,7 @@ public class HealthTests {
 	[Fact]
 	public void Zombie_touch_in_the_first_thirty_frames_is_ignored() {
 		Play.Fresh();
-		Rig rig = Build(() => Scenes.ZombieUpright(-1.5f));
+		Rig rig = Play.Core(() => Scenes.ZombieUpright(-1.5f));
 		Host.Frame(15);
 		Assert.True(rig.player.transform.position.x > .2f);
 		Assert.False(rig.player.GetComponent<playerHealth>().infected);
@@ -63,7 +53,7 @@ public class HealthTests {
 	[InlineData(true, 85, false)]
 	public void A_kill_fills_the_combo_by_ten_up_to_full_but_not_while_it_cools_off(bool cooloff, float combo, bool full) {
 		Play.Fresh();
-		Rig rig = Build(() => Scenes.ZombieUpright(5));
+		Rig rig = Play.Core(() => Scenes.ZombieUpright(5));
 		playerHealth health = rig.player.GetComponent<playerHealth>();
 		health.killCombo = 85;
 		health.killComboCooloff = cooloff;

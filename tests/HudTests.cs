@@ -4,16 +4,6 @@ using UnityEngine.UI;
 using Xunit;
 
 public class HudTests {
-	static Rig Build(System.Action more) {
-		Rig rig = null;
-		Host.Build(() => {
-			rig = Scenes.Core(0);
-			more();
-		});
-		Host.Frame();
-		return rig;
-	}
-
 	static string Text(GameObject go) {
 		return go.GetComponent<Text>().text;
 	}
@@ -23,7 +13,7 @@ public class HudTests {
 	[InlineData(2, "0\n0 m\n2 kills", true)]
 	public void Hud_counts_kills_and_two_quick_kills_show_double_kill_and_drop_an_item(int zombies, string text, bool popup) {
 		Play.Fresh();
-		Rig rig = Build(() => {
+		Rig rig = Play.Core(() => {
 			Scenes.ZombieUpright(5);
 			if (zombies == 2)
 				Scenes.ZombieUpright(-5);
@@ -48,7 +38,7 @@ public class HudTests {
 		Play.Fresh();
 		PlayerPrefs.SetString("version", "0.7.3");
 		PlayerPrefs.SetInt("killScore", savedKills);
-		Rig rig = Build(() => {
+		Rig rig = Play.Core(() => {
 			Scenes.ZombieUpright(5);
 			Scenes.ZombieUpright(-3);
 		});
@@ -70,7 +60,7 @@ public class HudTests {
 		PlayerPrefs.SetString("version", "0.7.3");
 		PlayerPrefs.SetInt("killScore", 7);
 		PlayerPrefs.SetInt("gamesCompletedTotal", 3);
-		Rig rig = Build(() => { });
+		Rig rig = Play.Core();
 		Host.PressKey("c");
 		Host.Frame();
 		Assert.Equal("user data reset", Text(rig.hud));

@@ -2,13 +2,6 @@ using UnityEngine;
 using Xunit;
 
 public class MovingTests {
-	static Rig Build() {
-		Rig rig = null;
-		Host.Build(() => rig = Scenes.Core(0));
-		Host.Frame(10);
-		return rig;
-	}
-
 	static float X(GameObject go) {
 		return go.transform.position.x;
 	}
@@ -16,7 +9,7 @@ public class MovingTests {
 	[Fact]
 	public void Arrow_keys_run_and_face_the_player_and_the_camera_follows() {
 		Play.Fresh();
-		Rig rig = Build();
+		Rig rig = Play.Core(null, 10);
 		Host.HoldKey("right", true);
 		Host.Frame(10);
 		Host.HoldKey("right", false);
@@ -34,7 +27,7 @@ public class MovingTests {
 	[Fact]
 	public void Space_jumps_once_more_in_the_air_and_again_only_after_landing_with_dust() {
 		Play.Fresh();
-		Rig rig = Build();
+		Rig rig = Play.Core(null, 10);
 		Rigidbody2D body = rig.player.GetComponent<Rigidbody2D>();
 		AudioSource voice = Play.Tagged("PlayerMouth_Audio").GetComponent<AudioSource>();
 		Host.PressKey("space");
@@ -60,7 +53,7 @@ public class MovingTests {
 	[Fact]
 	public void Touch_buttons_run_and_jump_and_the_touch_mark_shows_while_held() {
 		Play.Fresh();
-		Rig rig = Build();
+		Rig rig = Play.Core(null, 10);
 		TouchScript touch = rig.touch.GetComponent<TouchScript>();
 		Camera cam = rig.camera.GetComponent<Camera>();
 		for (int i = 0; i < 10; i++) {

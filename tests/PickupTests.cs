@@ -38,20 +38,6 @@ public class PickupTests {
 	}
 
 	[Fact]
-	public void A_heart_recovers_an_infected_player() {
-		GameObject heart = Build("Heart", 5, Scenes.GroundY + 1);
-		playerHealth health = rig.player.GetComponent<playerHealth>();
-		Host.Frame(31);
-		health.healthDamage(100);
-		Assert.True(health.infected);
-		heart.transform.position = rig.player.transform.position + new Vector3(0, 1, 0);
-		Host.Frame(3);
-		Assert.False(health.infected);
-		Assert.False(health.dead);
-		Assert.Equal(100, health.health);
-	}
-
-	[Fact]
 	public void The_coin_sound_plays_one_of_its_clips() {
 		Build("Coin", 20, Scenes.GroundY + 1);
 		Host.Frame();

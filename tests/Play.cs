@@ -15,6 +15,18 @@ static class Play {
 		Host.Frame(frames);
 	}
 
+	// The player and what it leans on (Scenes.Core at x 0), with more objects built beside it, then some frames.
+	public static Rig Core(System.Action more = null, int frames = 1) {
+		Rig rig = null;
+		Host.Build(() => {
+			rig = Scenes.Core(0);
+			if (more != null)
+				more();
+		});
+		Host.Frame(frames);
+		return rig;
+	}
+
 	public static GameObject Tagged(string tag) {
 		return GameObject.FindGameObjectWithTag(tag);
 	}

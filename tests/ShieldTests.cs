@@ -2,21 +2,10 @@ using UnityEngine;
 using Xunit;
 
 public class ShieldTests {
-	static Rig Build(System.Action more = null) {
-		Rig rig = null;
-		Host.Build(() => {
-			rig = Scenes.Core(0);
-			if (more != null)
-				more();
-		});
-		Host.Frame();
-		return rig;
-	}
-
 	[Fact]
 	public void Full_combo_and_x_give_orbiting_coins_and_invincibility() {
 		Play.Fresh();
-		Rig rig = Build();
+		Rig rig = Play.Core();
 		playerHealth health = rig.player.GetComponent<playerHealth>();
 		health.killCombo = 100;
 		Host.Frame();
@@ -36,7 +25,7 @@ public class ShieldTests {
 	public void Zombie_touching_the_shielded_player_uses_up_a_coin_and_blows_apart() {
 		Play.Fresh();
 		GameObject zombie = null;
-		Rig rig = Build(() => zombie = Scenes.ZombieUpright(-3.5f));
+		Rig rig = Play.Core(() => zombie = Scenes.ZombieUpright(-3.5f));
 		playerHealth health = rig.player.GetComponent<playerHealth>();
 		health.killCombo = 100;
 		Host.Frame();
@@ -51,7 +40,7 @@ public class ShieldTests {
 	[Fact]
 	public void X_without_a_full_combo_does_nothing() {
 		Play.Fresh();
-		Rig rig = Build();
+		Rig rig = Play.Core();
 		rig.player.GetComponent<playerHealth>().killCombo = 80;
 		Host.PressKey("x");
 		Host.Frame(3);

@@ -2,23 +2,13 @@ using UnityEngine;
 using Xunit;
 
 public class ZombieTests {
-	static Rig Build(System.Action more) {
-		Rig rig = null;
-		Host.Build(() => {
-			rig = Scenes.Core(0);
-			more();
-		});
-		Host.Frame();
-		return rig;
-	}
-
 	[Theory]
 	[InlineData(8f)]
 	[InlineData(-8f)]
 	public void Upright_zombie_walks_toward_the_player_and_turns_to_face_it(float x) {
 		Play.Fresh();
 		GameObject zombie = null;
-		Build(() => zombie = Scenes.ZombieUpright(x));
+		Play.Core(() => zombie = Scenes.ZombieUpright(x));
 		Host.Frame(30);
 		Assert.True(Mathf.Abs(zombie.transform.position.x) < Mathf.Abs(x) - 1);
 		Assert.Equal(x > 0, zombie.transform.localScale.x > 0);
@@ -28,7 +18,7 @@ public class ZombieTests {
 	public void Ground_zombie_crawls_into_the_pencil_dies_with_its_death_clip_and_is_counted() {
 		Play.Fresh();
 		GameObject zombie = null;
-		Rig rig = Build(() => zombie = Scenes.ZombieGround(3.5f));
+		Rig rig = Play.Core(() => zombie = Scenes.ZombieGround(3.5f));
 		Zombie_KG_ground crawler = zombie.GetComponent<Zombie_KG_ground>();
 		AudioSource voice = crawler.zombieAudio.GetComponent<AudioSource>();
 		Host.Frame(10);
@@ -48,7 +38,7 @@ public class ZombieTests {
 	public void Projectile_zombies_walk_up_and_die_of_ten_projectile_hits_counted_on_the_hud(string kind) {
 		Play.Fresh();
 		GameObject zombie = null;
-		Rig rig = Build(() => {
+		Rig rig = Play.Core(() => {
 			zombie = kind == "Zombie" ? Scenes.ZombieWalker(8) : Scenes.ZombieStaff(8);
 		});
 		for (int i = 0; i < 9; i++) {
