@@ -16,7 +16,6 @@ namespace UnityEngine
 	{
 		public Vector2 position;
 		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public static class Input

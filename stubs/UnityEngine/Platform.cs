@@ -61,11 +61,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 
-		public static bool HasKey(string key)
-		{
-			return Values.ContainsKey(key);
-		}
-
 		public static void DeleteAll()
 		{
 			Values.Clear();

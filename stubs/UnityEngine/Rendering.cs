@@ -107,23 +107,15 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		Texture2D m_Texture;
-		Rect m_Rect;
-
 		Sprite()
 		{
 		}
-
-		public Texture2D texture { get { return m_Texture; } }
-		public Rect rect { get { return m_Rect; } }
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
 			if ((object)texture == null)
 				throw new NullReferenceException("Sprite.Create: the texture is null.");
 			Sprite sprite = new Sprite();
-			sprite.m_Texture = texture;
-			sprite.m_Rect = rect;
 			sprite.name = texture.name;
 			return sprite;
 		}
