@@ -79,12 +79,6 @@ namespace UnityEngine.UI
 					m_OnClick = new ButtonClickedEvent { owner = this };
 				return m_OnClick;
 			}
-			set
-			{
-				m_OnClick = value;
-				if (value != null)
-					value.owner = this;
-			}
 		}
 	}
 }
