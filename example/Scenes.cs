@@ -44,7 +44,7 @@ public static class Scenes {
 		}
 	}
 
-	// Scene 0: the Start button, the web link and the Application object with its buttons.
+	// Scene 0: the Start button, the web link and the Application object with its reload button.
 	public static void Title() {
 		named.Clear();
 		Add<Camera>(Obj("Main Camera", null, 0, 0, "MainCamera"));
@@ -52,14 +52,15 @@ public static class Scenes {
 		Add<StartMenu_script>(Btn(canvas, "Start", 0, 0, "Start").gameObject);
 		Add<Weblink_script>(Btn(canvas, "weblink", 0, -100, "Our website").gameObject).url = "https://example.com/zombie-runner";
 		applicationScript app = Add<applicationScript>(Obj("Application", null, 0, 0, "Application"));
-		Btn(canvas, "modeButton", -300, -200, "Ready").onClick.AddListener(() => app.setGameMode(1));
 		Btn(canvas, "reloadButton", 300, -200, "Reload").onClick.AddListener(app.reloadLevel);
 	}
 
-	// Scene 1: the run, with its store, scoreboard, enemies of every kind, items, scenery and both level generators.
+	// Scene 1: the run, with its mode button, store, scoreboard, enemies of every kind, items, scenery and both level generators.
 	public static Rig Game() {
 		named.Clear();
 		Rig r = Core(0);
+		applicationScript app = Named("Application").GetComponent<applicationScript>();
+		Btn(Ui("modeCanvas", null), "modeButton", -300, -200, "Ready").onClick.AddListener(() => app.setGameMode(1));
 		Splash();
 		Pause();
 		Store(r.powerup);
@@ -110,10 +111,11 @@ public static class Scenes {
 		return r;
 	}
 
-	// The player and everything it leans on: ground from x - 40 to x + 120, the camera with the touch
-	// buttons, the touch controller, the HUD (tag Console), the powerup button, the projectile, the
-	// Application, BGM and AudioListener objects, the player's audio objects, the disco lights and ball,
-	// the horizontal level generator with its two sections, and the prefabs they use.
+	// The player and everything it leans on: ground from x - 40 to x + 140, the camera with the touch
+	// buttons, the touch controller, its test button (UI at screen pixels 80, 60), the HUD (tag Console),
+	// the powerup button, the projectile, the Application, BGM and AudioListener objects, the player's
+	// audio objects, the disco lights and ball, the horizontal level generator with its two sections,
+	// and the prefabs they use.
 	public static Rig Core(float x) {
 		Rig r = new Rig();
 		r.coinPrefab = CoinPrefab();
@@ -166,10 +168,8 @@ public static class Scenes {
 		touch.one = pads.one;
 		touch.two = pads.two;
 		touch.three = pads.arcButton;
-		GameObject touchButton = Obj("touchButton", r.camera, -13, -5);
-		GameObject mark = Obj("touchMark", touchButton, 0, 0);
-		Sr(mark, "touch_mark", 31);
-		Add<TouchButton>(touchButton).testGameObject = mark;
+		GameObject touchButton = Ui("touchButton", null, 80, 60);
+		Add<TouchButton>(touchButton).testGameObject = Picture(touchButton, "touchMark", "touch_mark", 0, 0);
 
 		r.hud = Hud(r.itemDrop, r.touch);
 
@@ -212,7 +212,7 @@ public static class Scenes {
 		Sr(r.projectile, "projectile", 12);
 		Add<ProjectileScript>(r.projectile);
 
-		Ground(x - 40, x + 120);
+		Ground(x - 40, x + 140);
 		r.levels = Obj("HorizontalLevelGenerator", null, 0, GroundY, "HorizontalLevelGenerator");
 		HorizontalLevelGenerator levels = Add<HorizontalLevelGenerator>(r.levels);
 		levels.levelSections = new GameObject[] { SectionA(), SectionB() };
@@ -769,7 +769,8 @@ public static class Scenes {
 		return boss;
 	}
 
-	// Two level sections: ground from local x 0 to 40, the trigger at 40, zombies and pick-ups.
+	// Two level sections: ground from local x 0 to 60, the trigger at 40, zombies and pick-ups. The ground
+	// reaches 20 past the trigger, where itemDrop places a drop ahead of the player, under the next section's.
 	static GameObject SectionA() {
 		GameObject s = Section("sectionA");
 		Item("Coin", 6, 1, s);
@@ -795,7 +796,7 @@ public static class Scenes {
 
 	static GameObject Section(string name) {
 		GameObject s = Obj(name, Prefabs, 0, 0);
-		Ground(0, 40, 0, s);
+		Ground(0, 60, 0, s);
 		LevelTrigger(40, 0, s);
 		return s;
 	}

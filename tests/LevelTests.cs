@@ -24,6 +24,22 @@ public class LevelTests {
 	}
 
 	[Fact]
+	public void A_drop_made_just_before_a_sections_trigger_lands_on_ground() {
+		Play.Fresh();
+		Host.Build(() => {
+			rig = Scenes.Core(0);
+			Scenes.LevelTrigger(130, Scenes.GroundY);
+		});
+		rig.player.transform.position = new Vector3(130, Scenes.GroundY + .5f, 0);
+		Host.Frame(5);
+		rig.player.transform.position = new Vector3(168, Scenes.GroundY + .5f, 0);
+		GameObject drop = (GameObject)Object.Instantiate(rig.itemDrop);
+		Host.Frame(150);
+		Assert.Equal(188, drop.transform.position.x, 0);
+		Assert.Equal(Scenes.GroundY + .5f, drop.transform.position.y, 1);
+	}
+
+	[Fact]
 	public void Elevators_take_the_player_up_a_floor_and_build_more_floors_on_even_ones() {
 		Play.Fresh();
 		GameObject floors = null;

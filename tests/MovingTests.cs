@@ -65,7 +65,7 @@ public class MovingTests {
 		Assert.True(X(rig.player) > 1.2f);
 		Assert.True(rig.player.GetComponent<Rigidbody2D>().velocity.y > 10);
 		GameObject mark = Scenes.Named("touchMark");
-		Vector2 at = Scenes.Named("touchButton").transform.position;
+		Vector2 at = new Vector2(80, 60); // where the test button stands on screen, in pixels
 		Host.Touch(at, TouchPhase.Stationary);
 		Host.Frame();
 		Assert.True(mark.activeSelf);

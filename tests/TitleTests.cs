@@ -11,17 +11,27 @@ public class TitleTests {
 	}
 
 	[Fact]
-	public void Title_buttons_open_the_link_set_the_mode_and_start_the_game() {
+	public void Title_buttons_open_the_link_and_start_the_game() {
 		Play.Fresh();
 		Play.Load(0);
 		Click("weblink");
-		Click("modeButton");
 		Assert.Equal("https://example.com/zombie-runner", Application.lastOpenedURL);
-		Assert.Equal(1, Play.Tagged("Application").GetComponent<applicationScript>().gameMode);
 		Click("Start");
 		Host.Frame();
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.NotNull(Play.Tagged("Player"));
+	}
+
+	[Fact]
+	public void The_game_scene_mode_button_sets_ready_and_the_smoke_leaves_its_place_behind_the_camera() {
+		Play.Fresh();
+		Play.Load(1, 10);
+		Transform camera = Play.Tagged("MainCamera").transform, smoke = Scenes.Named("smoke").transform;
+		Assert.InRange(camera.position.x - smoke.position.x, 24, 25);
+		Click("modeButton");
+		Host.Frame(30);
+		Assert.Equal(1, Play.Tagged("Application").GetComponent<applicationScript>().gameMode);
+		Assert.True(camera.position.x - smoke.position.x < 23);
 	}
 
 	[Fact]
