@@ -26,10 +26,7 @@ public class LevelTests {
 	[Fact]
 	public void A_drop_made_just_before_a_sections_trigger_lands_on_ground() {
 		Play.Fresh();
-		Host.Build(() => {
-			rig = Scenes.Core(0);
-			Scenes.LevelTrigger(130, Scenes.GroundY);
-		});
+		rig = Play.Core(() => Scenes.LevelTrigger(130, Scenes.GroundY));
 		rig.player.transform.position = new Vector3(130, Scenes.GroundY + .5f, 0);
 		Host.Frame(5);
 		rig.player.transform.position = new Vector3(168, Scenes.GroundY + .5f, 0);
