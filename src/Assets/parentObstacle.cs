@@ -5,7 +5,8 @@ public class parentObstacle : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		foreach(Transform childObstacle in transform) {
+		while(transform.childCount > 0) {
+			Transform childObstacle = transform.GetChild(0);
 			childObstacle.parent = this.transform.parent;
 		}
 	}

@@ -133,10 +133,11 @@ namespace UnityEngine
 				child.SetParent(null);
 		}
 
-		// Over a snapshot, so that a loop may move the children elsewhere.
+		// By index over the live children, as Unity's does: a child moved away during a loop shifts the rest.
 		public IEnumerator GetEnumerator()
 		{
-			return new List<Transform>(children).GetEnumerator();
+			for (int i = 0; i < children.Count; i++)
+				yield return children[i];
 		}
 
 		static Vector3 Scale(Vector3 a, Vector3 b)
