@@ -70,7 +70,7 @@ namespace UnityEngine
 			m_Time = 0f;
 		}
 
-		// Called by the frame loop once a frame for every enabled source on an active object.
+		// Called by the frame loop once a frame for every enabled source on an active object; at the end it rewinds, as Unity's does.
 		internal void Advance(float dt)
 		{
 			if (!m_Playing || (object)m_Clip == null)
@@ -80,7 +80,7 @@ namespace UnityEngine
 				if (loop) {
 					m_Time = 0f;
 				} else {
-					m_Time = m_Clip.length;
+					m_Time = 0f;
 					m_Playing = false;
 				}
 			}

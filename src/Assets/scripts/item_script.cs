@@ -68,7 +68,7 @@ public class item_script : MonoBehaviour {
       boxCollider2d_cache.size = new Vector2(1f, 3f);
     }
     if (eaten) {
-      if (GetComponent<AudioSource>().time >= GetComponent<AudioSource>().clip.length) {
+      if (!GetComponent<AudioSource>().isPlaying) {
         Destroy(this.gameObject);
       }
     }
