@@ -42,6 +42,23 @@ public class SceneryTests {
 	}
 
 	[Fact]
+	public void Every_tree_stands_on_layer_22_or_23_with_its_parallax_factor() {
+		Play.Fresh();
+		System.Collections.Generic.List<GameObject> trees = new System.Collections.Generic.List<GameObject>();
+		Host.Build(() => {
+			rig = Scenes.Core(0);
+			for (int i = 0; i < 20; i++)
+				trees.Add(new GameObject("tree", typeof(SpriteRenderer), typeof(parallexScript_test), typeof(tree_KG_script)));
+		});
+		Host.Frame();
+		System.Collections.Generic.List<int> orders = trees.ConvertAll(tree => tree.GetComponent<SpriteRenderer>().sortingOrder);
+		Assert.Contains(-22, orders);
+		Assert.Contains(-23, orders);
+		foreach (GameObject tree in trees)
+			Assert.Equal(tree.GetComponent<SpriteRenderer>().sortingOrder == -22 ? .6f : .605f, tree.GetComponent<parallexScript_test>().layerParallexFactor);
+	}
+
+	[Fact]
 	public void Trees_fog_the_bulletin_board_and_particles_are_set_up() {
 		Build();
 		Transform row = Scenes.Named("treeRow").transform;

@@ -7,7 +7,7 @@ public class tree_KG_script : MonoBehaviour {
 	public Sprite tree4;
 	
 	void Start () {
-		this.GetComponent<SpriteRenderer>().sortingOrder = Mathf.FloorToInt(Random.Range(-22, -23.9f));
+		this.GetComponent<SpriteRenderer>().sortingOrder = Mathf.FloorToInt(Random.Range(-23, -21));
 
 		if(this.GetComponent<SpriteRenderer>().sortingOrder == -22){
 			this.GetComponent<parallexScript_test>().layerParallexFactor = 0.6f;
