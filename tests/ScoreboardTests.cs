@@ -46,6 +46,19 @@ public class ScoreboardTests {
 	}
 
 	[Theory]
+	[InlineData("ana 4810 d1\nbo 4713 d2\n", "1. ana: \n2. bo: \n", "4810\n4713\n")]
+	[InlineData("", "", "")]
+	public void A_short_or_empty_score_list_shows_what_it_holds(string list, string names, string scores) {
+		Play.Fresh();
+		string path = System.IO.Path.GetTempFileName();
+		System.IO.File.WriteAllText(path, list);
+		Build("file://" + path);
+		System.IO.File.Delete(path);
+		Assert.Equal(names, Text("leaderboardNames"));
+		Assert.Equal(scores, Text("leaderboardScores"));
+	}
+
+	[Theory]
 	[InlineData(4, "301m\n150m\n75m\n12\n7\n220\n4")]
 	[InlineData(0, "301m\n150m\n0m\n12\n7\n220\n0")]
 	public void Personal_records_show_the_totals_and_the_average(int games, string text) {

@@ -77,28 +77,27 @@ public class leaderboard_script : MonoBehaviour {
 	void parseHighScores(string input){
 		char[] delimiters = {' ', '\t', '\n', '\r'};
 				
-		string[] list_array = input.Split(delimiters);
-		name_array = new string[list_array.Length];
-		score_array = new string[list_array.Length];
-		deviceid_array = new string[list_array.Length];
+		string[] list_array = input.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+		int numOfEntries = list_array.Length / 3;
+		name_array = new string[numOfEntries];
+		score_array = new string[numOfEntries];
+		deviceid_array = new string[numOfEntries];
 
 				
-		for (int i=0; i<list_array.Length; i++) {
+		for (int i=0; i<numOfEntries * 3; i++) {
 			if(i%3 == 0) name_array[i/3]=list_array[i];
 			if(i%3 == 1) score_array[(i-1)/3]=list_array[i].ToString();
 			if(i%3 == 2) deviceid_array[(i-2)/3]=list_array[i];
 		}
-		print (name_array[0] + name_array[1]);
-		if (name_array.Length >= numOfScores) {
-			string name_construct = string.Empty;
-			string score_construct = string.Empty;
-			for (int i=0; i<numOfScores; i++) {
-				name_construct += i + 1 + ". " + name_array [i] + ": \n";
-				score_construct += score_array [i] + "\n";
-			}
-			leaderboard_names.GetComponent<Text>().text = name_construct;
-			leaderboard_scores.GetComponent<Text>().text = score_construct;
+		print (string.Join("", name_array, 0, Math.Min(2, numOfEntries)));
+		string name_construct = string.Empty;
+		string score_construct = string.Empty;
+		for (int i=0; i<Math.Min(numOfScores, numOfEntries); i++) {
+			name_construct += i + 1 + ". " + name_array [i] + ": \n";
+			score_construct += score_array [i] + "\n";
 		}
+		leaderboard_names.GetComponent<Text>().text = name_construct;
+		leaderboard_scores.GetComponent<Text>().text = score_construct;
 	}
 
 }
