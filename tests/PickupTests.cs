@@ -35,6 +35,8 @@ public class PickupTests {
 		Host.HoldKey("right", true);
 		Host.Frame(12);
 		Assert.Equal(5, rig.pencil.GetComponent<hit_effect>().pencilHealth);
+		Assert.Same(rig.pencil.GetComponent<hit_effect>().pencil, rig.pencil.GetComponent<SpriteRenderer>().sprite);
+		Assert.True(rig.pencil.GetComponent<BoxCollider2D>().enabled);
 	}
 
 	[Fact]

@@ -71,6 +71,8 @@ public class hit_effect : MonoBehaviour {
       sr.sprite = coin;
       transform.localScale = new Vector3(1f, 1f, 1f);
       boxCollider2D_cache.enabled = false;
+    } else if (sr.sprite == coin) {
+      sr.sprite = pencil;
     }
 
     if (PlayerPrefs.GetString("char") == "sports") {
