@@ -35,18 +35,18 @@ public class MovingTests {
 		Assert.True(voice.isPlaying);
 		Assert.StartsWith("voice_jump", voice.clip.name);
 		Host.PressKey("space");
-		Host.Frame();
+		Host.Frame(2);
 		float second = body.velocity.y;
 		Host.Frame(5);
 		Host.PressKey("space");
-		Host.Frame();
+		Host.Frame(2);
 		Assert.True(second > 13);
 		Assert.True(body.velocity.y < 10);
 		for (int i = 0; i < 90 && rig.player.transform.position.y > Scenes.GroundY + .1f; i++)
 			Host.Frame();
 		Assert.True(rig.player.GetComponent<playerDustScript>().anim.GetBool("landed"));
 		Host.PressKey("space");
-		Host.Frame();
+		Host.Frame(2);
 		Assert.True(body.velocity.y > 13);
 	}
 

@@ -14,6 +14,7 @@ public class ContainerMove : MonoBehaviour {
 	private float baseSpeed;
 	private int jumpsLeft = 2;
 	private bool jumpButtonWas;
+	private bool jumpKeyDown;
 	private int sizeFrames;
 	private int speedFrames;
 	private int gravityFrames;
@@ -25,6 +26,13 @@ public class ContainerMove : MonoBehaviour {
 		body = GetComponent<Rigidbody2D>();
 		touch = touchController.GetComponent<TouchScript>();
 		baseSpeed = moveSpeed;
+	}
+
+	// a key-down lasts one frame, which may run no fixed step or several: keep it for the next one
+	void Update () {
+		if (Input.GetKeyDown("space") && Time.timeScale > 0) {
+			jumpKeyDown = true;
+		}
 	}
 
 	void FixedUpdate () {
@@ -41,8 +49,9 @@ public class ContainerMove : MonoBehaviour {
 		}
 
 		// jumpButton stays up for a while after a tap: jump on its rise only
-		bool jump = (touch.jumpButton && !jumpButtonWas) || Input.GetKeyDown("space");
+		bool jump = (touch.jumpButton && !jumpButtonWas) || jumpKeyDown;
 		jumpButtonWas = touch.jumpButton;
+		jumpKeyDown = false;
 		framesSinceJump++;
 		if (jump && jumpsLeft > 0) {
 			jumpsLeft--;
