@@ -52,7 +52,7 @@ public class playerHealth : MonoBehaviour {
 		// Update is called once per frame
 		void Update () {
 		
-		health_red.transform.localScale = new Vector3((1 * killCombo)/100,health_red.transform.localScale.y,health_red.transform.localScale.y);
+		health_red.transform.localScale = new Vector3((1 * killCombo)/100,health_red.transform.localScale.y,health_red.transform.localScale.z);
 		killComboDec();
 			if (powerupCoinNum > 0) {
 					invincible = true;
@@ -197,6 +197,7 @@ public class playerHealth : MonoBehaviour {
 						killComboCooloffCounter++;
 						if (killComboCooloffCounter > 60) {
 								killComboCooloff = false;
+								killComboCooloffCounter = 0;
 						}
 				}
 		if (invincible) {

@@ -28,7 +28,7 @@ public class playerMouth_audio : MonoBehaviour {
 		transform.position = audioListener.transform.position;
 	}
 	public void jump(){
-		int sound_int = Mathf.FloorToInt(UnityEngine.Random.Range(0f,4f));
+		int sound_int = Mathf.FloorToInt(UnityEngine.Random.Range(0,5));
 		if (sound_int == 0) {
 			GetComponent<AudioSource>().clip = jump1;
 		}
@@ -50,7 +50,7 @@ public class playerMouth_audio : MonoBehaviour {
 	public void walk(){
 		}
 	public void hurt(){
-		int sound_int = Mathf.FloorToInt(UnityEngine.Random.Range(0f,2f));
+		int sound_int = Mathf.FloorToInt(UnityEngine.Random.Range(0,3));
 		if (sound_int == 0) {
 			GetComponent<AudioSource>().clip = hurt1;
 		}

@@ -40,7 +40,7 @@ public class bossZombie : MonoBehaviour {
 		if (damaged) 
 		{
 			setMaterialColor (Color.red);
-			damagedTime += 1/30f;
+			damagedTime += Time.deltaTime;
 		}
 
 		if (damagedTime > 0.1f) 
@@ -56,7 +56,7 @@ public class bossZombie : MonoBehaviour {
 			zombieClone.transform.position = new Vector3 (spawnPosCond, 15f, -2.729361f);
 			zombieInstantiateTime = 0;
 		}
-		zombieInstantiateTime += (1/30f);
+		zombieInstantiateTime += Time.deltaTime;
 
 	}
 

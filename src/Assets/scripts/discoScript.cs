@@ -14,7 +14,7 @@ public class discoScript : MonoBehaviour {
     for (var i = 0; i < numLights; i++) {
       var light = (GameObject)Instantiate(discoLight);
 
-      var spriteNum = Mathf.FloorToInt(UnityEngine.Random.Range(0f, 8f));
+      var spriteNum = Mathf.FloorToInt(UnityEngine.Random.Range(0, sprites.Length));
       var sprite = sprites[spriteNum];
       light.GetComponent<SpriteRenderer>().sprite = sprite;
 

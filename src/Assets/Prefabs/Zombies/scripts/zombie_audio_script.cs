@@ -38,7 +38,7 @@ public class zombie_audio_script : MonoBehaviour {
 
     public void zombieVoice () {
         if(!GetComponent<AudioSource>().isPlaying) {
-            int zombieNum = Mathf.FloorToInt(Random.Range(0f,3f));
+            int zombieNum = Mathf.FloorToInt(Random.Range(0,4));
 
             if(zombieNum == 0) {
                 GetComponent<AudioSource>().clip = z0;
