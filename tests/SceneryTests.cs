@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -44,14 +45,14 @@ public class SceneryTests {
 	[Fact]
 	public void Every_tree_stands_on_layer_22_or_23_with_its_parallax_factor() {
 		Play.Fresh();
-		System.Collections.Generic.List<GameObject> trees = new System.Collections.Generic.List<GameObject>();
+		List<GameObject> trees = new List<GameObject>();
 		Host.Build(() => {
-			rig = Scenes.Core(0);
+			Scenes.Core(0);
 			for (int i = 0; i < 20; i++)
 				trees.Add(new GameObject("tree", typeof(SpriteRenderer), typeof(parallexScript_test), typeof(tree_KG_script)));
 		});
 		Host.Frame();
-		System.Collections.Generic.List<int> orders = trees.ConvertAll(tree => tree.GetComponent<SpriteRenderer>().sortingOrder);
+		List<int> orders = trees.ConvertAll(tree => tree.GetComponent<SpriteRenderer>().sortingOrder);
 		Assert.Contains(-22, orders);
 		Assert.Contains(-23, orders);
 		foreach (GameObject tree in trees)
