@@ -141,13 +141,13 @@ public class Zombie_KG_ground : MonoBehaviour {
 			head17
 		};
 		
-		Sprite[] arms =  new Sprite[] {
+		Sprite[] armLs =  new Sprite[] {
 			armL1,
 			armL2,
 			armL3
 		};
 		
-		Sprite[] legs = new Sprite[] {
+		Sprite[] armRs = new Sprite[] {
 			armR1,
 			armR2,
 			armR3
@@ -162,8 +162,8 @@ public class Zombie_KG_ground : MonoBehaviour {
 		head.GetComponent<SpriteRenderer>().sprite = heads[h];
 		body.GetComponent<SpriteRenderer>().sprite= torsos[b];
 		
-		armR.GetComponent<SpriteRenderer>().sprite = arms[b];
-		armL.GetComponent<SpriteRenderer>().sprite = legs[b];
+		armR.GetComponent<SpriteRenderer>().sprite = armLs[b];
+		armL.GetComponent<SpriteRenderer>().sprite = armRs[b];
 
 	}
 
