@@ -192,12 +192,12 @@ public class zombieScript : MonoBehaviour {
 
     void fadeOut()
     {
-        foreach (var childRenderer in sprites)
+        foreach (SpriteRenderer childRenderer in sprites)
         {
-            float alphaVal = ((SpriteRenderer)childRenderer).color.a - alphaDecrement;
+            float alphaVal = childRenderer.color.a - alphaDecrement;
             alphaTimer = alphaVal;
 
-            ((SpriteRenderer)childRenderer).color = new Color(1.0f, 0.2f, 0.2f, alphaVal);
+            childRenderer.color = new Color(1.0f, 0.2f, 0.2f, alphaVal);
         }
 
         if (!killCounted)
@@ -215,18 +215,18 @@ public class zombieScript : MonoBehaviour {
         {
             if (redBool)
             {
-                foreach (var childRenderer in sprites)
+                foreach (SpriteRenderer childRenderer in sprites)
                 {
                     
-                    ((SpriteRenderer)childRenderer).color = new Color(1.0f, 0.2f, 0.2f, 1.0f);
+                    childRenderer.color = new Color(1.0f, 0.2f, 0.2f, 1.0f);
                 }
             }
             else
             {
-                foreach (var childRenderer in sprites)
+                foreach (SpriteRenderer childRenderer in sprites)
                 {
 
-                    ((SpriteRenderer)childRenderer).color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+                    childRenderer.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
                 }
             }
 

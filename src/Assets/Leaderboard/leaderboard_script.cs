@@ -86,7 +86,7 @@ public class leaderboard_script : MonoBehaviour {
 				
 		for (int i=0; i<numOfEntries * 3; i++) {
 			if(i%3 == 0) name_array[i/3]=list_array[i];
-			if(i%3 == 1) score_array[(i-1)/3]=list_array[i].ToString();
+			if(i%3 == 1) score_array[(i-1)/3]=list_array[i];
 			if(i%3 == 2) deviceid_array[(i-2)/3]=list_array[i];
 		}
 		print (string.Join("", name_array, 0, Math.Min(2, numOfEntries)));

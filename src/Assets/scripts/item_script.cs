@@ -36,7 +36,7 @@ public class item_script : MonoBehaviour {
     zO = Random.Range(0, 50);
 
     itemAudioClip = GetComponent<AudioSource>().clip;
-    GetComponent<AudioSource>().pitch = Mathf.Pow(1.05946f, ((float)pitch));
+    GetComponent<AudioSource>().pitch = Mathf.Pow(1.05946f, pitch);
 
     sr = GetComponent<SpriteRenderer>();
 
