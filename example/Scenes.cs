@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-// What Scenes.Core hands back: the player and the objects around it that the jobs use.
+// What Scenes.Core hands back: the player and the objects around it that the run and the tests use.
 public class Rig {
 	public GameObject player, anim, pencil, camera, hud, touch, powerup, projectile, levels, bgm, coinPrefab, itemDrop;
 }
